@@ -1469,14 +1469,11 @@ namespace ISCMS.Main {
         }
 
         /// <summary>
-        /// No names are handled, so every point is 0.
+        /// WIP_LineQuantity answers the same names from the same rows as WIP_LineCost, so the points
+        /// are the same.
         /// </summary>
         int WIP_LineQuantityItem( int index ) {
-            if ( _is_Segregation ) {
-            } else {
-            }
-
-            return 0;
+            return WIP_LineCostItem( index );
         }
         #endregion
 
@@ -1512,27 +1509,27 @@ namespace ISCMS.Main {
         }
 
         /// <summary>
-        /// The cases here use the _Cost_Aggregation_Bar names, so quantity pie names return 0.
+        /// Quantity counterpart of WIP_PieCostItem, over the same rows and columns.
         /// </summary>
         int WIP_PieQuantityItem( int index ) {
             if ( _is_Segregation ) {
             } else {
                 switch ( _chart._chartName ) {
 
-                    case "WIP_Waste_By_Cost_Aggregation_Bar":
+                    case "WIP_Waste_By_Quantity_Aggregation_Pie":
                     _chart._serial_Color = System.Drawing.Color.Red;
                     return Convert.ToInt32( _chart.rows[index]["Outgoing_Waste"] );
 
-                    case "WIP_WIP_By_Cost_Aggregation_Bar":
+                    case "WIP_WIP_By_Quantity_Aggregation_Pie":
                     _chart._serial_Color = System.Drawing.Color.Yellow;
                     return Convert.ToInt32( _chart.rows[index]["Outgoing_InProcess"] );
 
-                    case "WIP_Consumed_By_Cost_Aggregation_Bar":
+                    case "WIP_Consumed_By_Quantity_Aggregation_Pie":
                     _chart._serial_Color = System.Drawing.Color.Black;
                     return Convert.ToInt32( _chart.rows[index]["Outgoing_Finished"] );
 
 
-                    case "WIP_In_Transit_By_Cost_Aggregation_Bar":
+                    case "WIP_In_Transit_By_Quantity_Aggregation_Pie":
                     _chart._serial_Color = System.Drawing.Color.Orange;
                     return Convert.ToInt32( _chart.rows[index]["Incomming_Expected"] );
                 }
@@ -1923,7 +1920,7 @@ namespace ISCMS.Main {
                     _chart._serial_Color = System.Drawing.Color.DarkBlue;
                     return Convert.ToInt32( _chart.rows[index]["Cost"] );
 
-                    case "FG_Net_Profit_By_Cost_Segregation":
+                    case "FG_Net_Profit_Segregation":
                     _chart._serial_Color = System.Drawing.Color.DarkBlue;
                     return Convert.ToInt32( _chart.rows[index]["Cost"] );
 
@@ -2780,9 +2777,7 @@ namespace ISCMS.Main {
                     _chart._title = _chart._goods_Name + " Finished Goods Gross Profit " + _chart._period;
                     return war.FinishedGoodsStatusOnDateCostByGoods( _chart._start_Date, _chart._end_Date, _chart._goods_ID ).Tables[0].Select();
 
-                    // This name has no _Segregation_ part, unlike the item method's net profit
-                    // line name.
-                    case "FG_Net_Profit_Line":
+                    case "FG_Net_Profit_Segregation_Line":
                     _chart._serial_Color = System.Drawing.Color.DarkBlue;
                     _chart._title = _chart._goods_Name + " Finished Goods Net Profit " + _chart._period;
                     return war.FinishedGoodsStatusOnDateCostByGoods( _chart._start_Date, _chart._end_Date, _chart._goods_ID ).Tables[0].Select();
@@ -3208,7 +3203,7 @@ namespace ISCMS.Main {
 
                 case "FG_Sales_Rates":
                 _chart._title = _chart._goods_Name + " Finished Goods Sales cost " + _chart._period;
-                return war.GetKagiList( _chart._goods_ID ).Tables[0].Select( " Transaction_Status_ID = 2 and Transaction_Type_ID = 4 " );
+                return war.GetKagiList( _chart._goods_ID ).Tables[0].Select( " Transaction_Status_ID = 4 and Transaction_Type_ID = 2 " );
 
 
             }

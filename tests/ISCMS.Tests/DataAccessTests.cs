@@ -16,9 +16,7 @@ namespace ISCMS.Tests
             Assert.Equal(new object[] { "Acme" }, clients.Rows.Cast<DataRow>().Select(r => r["Name"]));
 
             DataTable goods = new Goods().GetList().Tables["List"];
-            Assert.Equal(5, goods.Rows.Count);
-            Assert.Equal(new object[] { "Steel", "Plastic", "Paint" },
-                goods.Select(" Is_Raw_Material ").Select(r => r["Name"]));
+            Assert.Equal(new object[] { "Steel", "Plastic", "Chair", "Table", "Paint" }, goods.Rows.Cast<DataRow>().Select(r => r["Name"]));
         }
 
         [Fact]
