@@ -424,10 +424,10 @@ namespace ISCMS.Main
             pareto.ChartArea = chart.Series[srcSeriesName].ChartArea;
             pareto.YAxisType = AxisType.Secondary;
 
-            // The secondary axis caps at 100. The line values are already multiplied by 100, while
-            // "P00" formats labels as percentages.
+            // The secondary axis caps at 100. The line values are already multiplied by 100, so the
+            // labels only append a percent sign.
             chart.ChartAreas[chartAreaName].AxisY2.Maximum = 100;
-            chart.ChartAreas[chartAreaName].AxisY2.LabelStyle.Format = "P00";
+            chart.ChartAreas[chartAreaName].AxisY2.LabelStyle.Format = "0'%'";
             chart.ChartAreas[chartAreaName].AxisX.LabelStyle.IsEndLabelVisible = false;
 
             double currentValue = 0;
@@ -520,16 +520,17 @@ namespace ISCMS.Main
             s.YValueType = ChartValueType.Double;
             s.BorderColor = Color.Transparent;
 
-            // X values are whole days counted from 1 January 1900, taken from each row's Date
-            // column. Example: 2 January 1900 gives 1. The time of day is dropped.
-            TimeSpan baseTime4 = DateTime.Now - new DateTime(1900, 1, 1);
+            // X values are whole days counted from 30 December 1899, the base of the chart's date
+            // values, taken from each row's Date column. Example: 1 January 1900 gives 2. The time
+            // of day is dropped.
+            TimeSpan baseTime4 = DateTime.Now - new DateTime(1899, 12, 30);
 
             int point = 0, dummy_prev_point = 0, items = 0;
 
             for (; items < rows.Length; items++)
             {
                 point = LoadChart.ProcessItem(items);
-                baseTime4 = DateTime.Parse(rows[items]["Date"].ToString()) - new DateTime(1900, 1, 1);
+                baseTime4 = DateTime.Parse(rows[items]["Date"].ToString()) - new DateTime(1899, 12, 30);
 
                 // A point is added for the first row, for the last row, and for any row whose
                 // value differs from the previous plotted value. Runs of equal values collapse to
@@ -655,15 +656,15 @@ namespace ISCMS.Main
             chart.Series.Clear();
             chart.Series.Add(s);
 
-            TimeSpan sp = DateTime.Now - new DateTime(1900, 1, 1);
+            TimeSpan sp = DateTime.Now - new DateTime(1899, 12, 30);
 
 
-            // Every row is plotted, including zero values. The X value is days since 1 January
-            // 1900, the same as the line chart.
+            // Every row is plotted, including zero values. The X value is days since 30 December
+            // 1899, the same as the line chart.
             for (int point = 0, items = 0; items < rows.Length; items++)
             {
                 point = LoadChart.ProcessItem(items);
-                sp = DateTime.Parse(rows[items]["Date"].ToString()) - new DateTime(1900, 1, 1);
+                sp = DateTime.Parse(rows[items]["Date"].ToString()) - new DateTime(1899, 12, 30);
                 s.Points.AddXY(sp.Days, point);
             }
 
@@ -724,7 +725,7 @@ namespace ISCMS.Main
             TimeSpan sp;
             for (int items = 0; items < rows.Length; items++)
             {
-                sp = DateTime.Parse(rows[items]["Date"].ToString()) - new DateTime(1900, 1, 1);
+                sp = DateTime.Parse(rows[items]["Date"].ToString()) - new DateTime(1899, 12, 30);
 
                 // The lookup searches the same rows being walked, so every row's date finds
                 // itself. Unit_Cost is always plotted, and the prev_Cost branch is not reached.

@@ -2187,8 +2187,7 @@ namespace ISCMS.Main {
         }
 
         /// <summary>
-        /// Quantity lines follow FG_LineCostItem. The sales and sales-return series read
-        /// Outgoing_Expected.
+        /// Quantity lines follow FG_LineCostItem.
         /// </summary>
         int FG_LineQuantityItem( int index ) {
             if ( _is_Segregation ) {
@@ -2229,11 +2228,11 @@ namespace ISCMS.Main {
 
                     case "FG_Sales_Return_By_Quantity_Segregation_Line":
                     _chart._serial_Color = System.Drawing.Color.DarkBlue;
-                    return Convert.ToInt32( _chart.rows[index]["Outgoing_Expected"] );
+                    return Convert.ToInt32( _chart.rows[index]["Incomming_Sold"] );
 
                     case "FG_Sales_By_Quantity_Segregation_Line":
                     _chart._serial_Color = System.Drawing.Color.DarkBlue;
-                    return Convert.ToInt32( _chart.rows[index]["Outgoing_Expected"] );
+                    return Convert.ToInt32( _chart.rows[index]["Outgoing_Sold"] );
                 }
 
             } else {
@@ -2271,10 +2270,10 @@ namespace ISCMS.Main {
                     return Convert.ToInt32( _chart.rows[index]["Outgoing_Expected"] );
 
                     case "FG_Sales_Return_By_Quantity_Aggregation_Line":
-                    return Convert.ToInt32( _chart.rows[index]["Outgoing_Expected"] );
+                    return Convert.ToInt32( _chart.rows[index]["Incomming_Sold"] );
 
                     case "FG_Sales_By_Quantity_Aggregation_Line":
-                    return Convert.ToInt32( _chart.rows[index]["Outgoing_Expected"] );
+                    return Convert.ToInt32( _chart.rows[index]["Outgoing_Sold"] );
                 }
             }
 
@@ -2810,11 +2809,10 @@ namespace ISCMS.Main {
                     _chart._title = _chart._goods_Name + " Finished Goods In-Transit cost " + _chart._period;
                     return war.FinishedGoodsStatusOnDateCostAll( _chart._start_Date, _chart._end_Date ).Tables[0].Select();
 
-                    // This aggregated case queries one goods ID, unlike its neighbours.
                     case "FG_Current_By_Cost_Aggregation_Line":
                     _chart._serial_Color = System.Drawing.Color.Green;
                     _chart._title = _chart._goods_Name + " Finished Goods Current cost " + _chart._period;
-                    return war.FinishedGoodsStatusOnDateCostByGoods( _chart._start_Date, _chart._end_Date, _chart._goods_ID ).Tables[0].Select();
+                    return war.FinishedGoodsStatusOnDateCostAll( _chart._start_Date, _chart._end_Date ).Tables[0].Select();
 
                     case "FG_Current_Minus_Reserved_By_Cost_Aggregation_Line":
                     _chart._serial_Color = System.Drawing.Color.GreenYellow;

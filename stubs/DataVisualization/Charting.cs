@@ -66,7 +66,8 @@ namespace System.Web.UI.DataVisualization.Charting
         public DataManipulator DataManipulator { get { return new DataManipulator(this); } }
 
         /// <summary>
-        /// Writes the titles, then one table a series: a row a point with its label (or X value) and Y value.
+        /// Writes the titles, then one table a series: a row a point with its label (or X value, read as a
+        /// day count from 30 December 1899 where the series' X values are dates) and Y value.
         /// </summary>
         protected override void Render(HtmlTextWriter writer)
         {
@@ -77,7 +78,8 @@ namespace System.Web.UI.DataVisualization.Charting
             {
                 writer.Write("<table border=\"1\"><caption>" + HttpUtility.HtmlEncode(series.Name) + "</caption>");
                 foreach (DataPoint point in series.Points)
-                    writer.Write("<tr><td>" + HttpUtility.HtmlEncode(point.AxisLabel ?? point.Label ?? point.XValue.ToString())
+                    writer.Write("<tr><td>" + HttpUtility.HtmlEncode(point.AxisLabel ?? point.Label ?? (series.XValueType == ChartValueType.Date
+                        || series.XValueType == ChartValueType.DateTime ? DateTime.FromOADate(point.XValue).ToShortDateString() : point.XValue.ToString()))
                         + "</td><td>" + string.Join(", ", point.YValues) + "</td></tr>");
                 writer.Write("</table>");
             }

@@ -29,10 +29,10 @@ namespace ISCMS.Tests
             return chart.GetChart();
         }
 
-        // X of the bar, line and Kagi charts: days since 1 January 1900.
+        // X of the bar, line and Kagi charts: the day as the chart reads a date value.
         static double Day(int month, int day)
         {
-            return (new DateTime(2024, month, day) - new DateTime(1900, 1, 1)).Days;
+            return new DateTime(2024, month, day).ToOADate();
         }
 
         static double[][] Points(Charting.Series series)
@@ -86,6 +86,28 @@ namespace ISCMS.Tests
         }
 
         [Fact]
+        public void WarehouseAggregatedCurrentLineTotalsEveryGoods()
+        {
+            Charting.Chart chart = Draw(PlantSegregation.PlantSegment.Warehouse, PlantSegregation.ChartBy.Cumulative_Cost,
+                "FG_Current_By_Cost_Aggregation_Line", 4, "Table");
+
+            Assert.Equal(new[] { new[] { Day(2, 1), 8 * 45.0 }, new[] { Day(2, 29), 8 * 45.0 } }, Points(chart.Series["series"]));
+        }
+
+        [Fact]
+        public void WarehouseSalesQuantityLinesGiveTheSoldAndReturnedUnits()
+        {
+            Charting.Chart sales = Draw(PlantSegregation.PlantSegment.Warehouse, PlantSegregation.ChartBy.Segregated_Quantity,
+                "FG_Sales_By_Quantity_Segregation_Line", 3, "Chair");
+            Charting.Chart returns = Draw(PlantSegregation.PlantSegment.Warehouse, PlantSegregation.ChartBy.Cumulative_Quantity,
+                "FG_Sales_Return_By_Quantity_Aggregation_Line");
+
+            Assert.Equal(new[] { new[] { Day(2, 1), 0.0 }, new[] { Day(2, 10), 3.0 }, new[] { Day(2, 12), 5.0 }, new[] { Day(2, 29), 5.0 } },
+                Points(sales.Series["series"]));
+            Assert.Equal(new[] { new[] { Day(2, 1), 0.0 }, new[] { Day(2, 15), 1.0 }, new[] { Day(2, 29), 1.0 } }, Points(returns.Series["series"]));
+        }
+
+        [Fact]
         public void WorkInProgressQuantityLineGivesTheRawMaterialStock()
         {
             Charting.Chart chart = Draw(PlantSegregation.PlantSegment.Work_In_Progress, PlantSegregation.ChartBy.Cumulative_Quantity,
@@ -117,6 +139,7 @@ namespace ISCMS.Tests
             Assert.Equal(new[] { "Table", "Chair", "Paint" }, bars.Points.Select(p => p.AxisLabel));
             Assert.Equal(new[] { 500.0, 210 + 150.0, 18.0 }, bars.Points.Select(p => p.YValues[0]));
             Assert.Equal(new[] { 56.95, 97.95, 100.0 }, chart.Series["Pareto"].Points.Select(p => p.YValues[0]));
+            Assert.Equal("100%", 100.0.ToString(chart.ChartAreas["Default"].AxisY2.LabelStyle.Format));
         }
 
         [Fact]

@@ -39,6 +39,7 @@ namespace ISCMS.Tests
                 new object[] { 3, 2, 4, "2024-02-10", 3, 70 },
                 new object[] { 3, 2, 4, "2024-02-12", 2, 75 },
                 new object[] { 4, 2, 4, "2024-02-12", 5, 100 },
+                new object[] { 3, 1, 4, "2024-02-15", 1, 70 },
                 new object[] { 5, 2, 4, "2024-02-12", 2, 9 },
                 new object[] { 1, 1, 1, "2024-03-01", 100, 10 } })
                 Execute("insert into Transactions (Goods_ID, Transaction_Type_ID, Transaction_Status_ID, Date, Unit, Unit_Cost) "
