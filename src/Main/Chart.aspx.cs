@@ -405,12 +405,10 @@ namespace ISCMS.Main
             chart.DataManipulator.Sort(PointSortOrder.Descending, srcSeriesName);
 
             double totalValue = 0;
-            DataPoint dp;
 
             foreach (DataPoint point in chart.Series[srcSeriesName].Points)
             {
-                dp = point as DataPoint;
-                totalValue += dp.YValues[0];
+                totalValue += point.YValues[0];
             }
 
             // The primary axis tops out at the grand total, so a column's height reads directly
@@ -434,8 +432,7 @@ namespace ISCMS.Main
 
             foreach (DataPoint point in chart.Series[srcSeriesName].Points)
             {
-                dp = point as DataPoint;
-                currentValue += (dp.YValues[0] / totalValue) * 100;
+                currentValue += (point.YValues[0] / totalValue) * 100;
                 pareto.Points.Add(System.Math.Round(currentValue, 2));
             }
 
