@@ -456,8 +456,7 @@ namespace ISCMS.Main
             s.Name = "Default";
             chart.Series.Add(s);
 
-            Series ch = chart.Series["Default"];
-            ch.Points.Clear();
+            s.Points.Clear();
             int point = 0;
 
             for (int items = 0; items < rows.Length; items++)
@@ -465,7 +464,7 @@ namespace ISCMS.Main
                 point = LoadChart.ProcessItem(items);
 
                 if (point == 0) continue;
-                ch.Points.AddXY(rows[items]["Name"].ToString(), point);
+                s.Points.AddXY(rows[items]["Name"].ToString(), point);
             }
 
             // Only one series is added before this point, so this removal applies only when the
@@ -473,9 +472,7 @@ namespace ISCMS.Main
             if (chart.Series.Count > 1)
                 chart.Series.RemoveAt(1);
 
-            string chartName = "Default";
-
-            MakeParetoChart(chart, chartName, "Pareto");
+            MakeParetoChart(chart, "Default", "Pareto");
 
             chart.Series["Pareto"].ChartType = SeriesChartType.Line;
             chart.Series["Pareto"].Color = Color.FromArgb(252, 180, 65);
@@ -520,7 +517,7 @@ namespace ISCMS.Main
             // X values are whole days counted from 30 December 1899, the base of the chart's date
             // values, taken from each row's Date column. Example: 1 January 1900 gives 2. The time
             // of day is dropped.
-            TimeSpan baseTime4 = DateTime.Now - new DateTime(1899, 12, 30);
+            TimeSpan baseTime4;
 
             int point = 0, dummy_prev_point = 0, items = 0;
 
@@ -593,7 +590,7 @@ namespace ISCMS.Main
 
             // Each slice is tagged with its row index, so it can still be traced to its row after
             // slices under the collected threshold are merged into "Other".
-            DataPoint p = new DataPoint(0.0, 0.0);
+            DataPoint p;
 
             int point = 0;
 
@@ -653,7 +650,7 @@ namespace ISCMS.Main
             chart.Series.Clear();
             chart.Series.Add(s);
 
-            TimeSpan sp = DateTime.Now - new DateTime(1899, 12, 30);
+            TimeSpan sp;
 
 
             // Every row is plotted, including zero values. The X value is days since 30 December
@@ -715,8 +712,7 @@ namespace ISCMS.Main
 
             chart.Titles.Add(SetTitle());
 
-            Series ch = s;
-            ch.Points.Clear();
+            s.Points.Clear();
             double prev_Cost = 0;
 
             TimeSpan sp;
@@ -727,8 +723,8 @@ namespace ISCMS.Main
                 // The lookup searches the same rows being walked, so every row's date finds
                 // itself. Unit_Cost is always plotted, and the prev_Cost branch is not reached.
                 if (DS.Tables[0].Select(" Date = #" + DateTime.Parse(rows[items]["Date"].ToString()).ToShortDateString() + "#").Length > 0)
-                { ch.Points.AddXY(sp.Days, Convert.ToDouble(rows[items]["Unit_Cost"])); prev_Cost = Convert.ToDouble(rows[items]["Unit_Cost"]); }
-                else ch.Points.AddXY(sp.Days, prev_Cost);
+                { s.Points.AddXY(sp.Days, Convert.ToDouble(rows[items]["Unit_Cost"])); prev_Cost = Convert.ToDouble(rows[items]["Unit_Cost"]); }
+                else s.Points.AddXY(sp.Days, prev_Cost);
 
             }
 
