@@ -517,33 +517,33 @@ namespace ISCMS.Main
             // X values are whole days counted from 30 December 1899, the base of the chart's date
             // values, taken from each row's Date column. Example: 1 January 1900 gives 2. The time
             // of day is dropped.
-            TimeSpan baseTime4;
+            TimeSpan baseTime;
 
-            int point = 0, dummy_prev_point = 0, items = 0;
+            int point = 0, prev_point = 0, items = 0;
 
             for (; items < rows.Length; items++)
             {
                 point = LoadChart.ProcessItem(items);
-                baseTime4 = DateTime.Parse(rows[items]["Date"].ToString()) - new DateTime(1899, 12, 30);
+                baseTime = DateTime.Parse(rows[items]["Date"].ToString()) - new DateTime(1899, 12, 30);
 
                 // A point is added for the first row, for the last row, and for any row whose
                 // value differs from the previous plotted value. Runs of equal values collapse to
                 // their end points. A leading zero always plots, because the condition also
                 // requires items to be 0.
-                if (dummy_prev_point == 0 && items == 0)
+                if (prev_point == 0 && items == 0)
                 {
-                    s.Points.AddXY(baseTime4.Days, point);
-                    dummy_prev_point = point;
+                    s.Points.AddXY(baseTime.Days, point);
+                    prev_point = point;
                 }
                 else if (items == rows.Length - 1)
                 {
-                    s.Points.AddXY(baseTime4.Days, point);
+                    s.Points.AddXY(baseTime.Days, point);
                 }
                 else
-                    if (!(dummy_prev_point == point))
+                    if (!(prev_point == point))
                 {
-                    s.Points.AddXY(baseTime4.Days, point);
-                    dummy_prev_point = point;
+                    s.Points.AddXY(baseTime.Days, point);
+                    prev_point = point;
                 }
             }
 
